@@ -1,0 +1,10 @@
+using UnityEngine;
+/// <summary>
+/// A player hit-reaction override together with its damage value.
+/// </summary>
+[CreateAssetMenu(menuName = "Damage/Player")]
+public class HasaeOyuncuSo : ScriptableObject
+{
+    public AnimatorOverrideController animatorOv;
+    public float damage;
+}
