@@ -104,7 +104,7 @@ namespace UnityEngine
 
         public static void Destroy(Object obj, float t = 0)
         {
-            Engine.destroys.Add((obj as GameObject ?? ((Component)obj).gameObject, Time.time + t));
+            Engine.destroys.Add(((GameObject)obj, Time.time + t));
         }
     }
 
@@ -121,8 +121,6 @@ namespace UnityEngine
             transform = AddComponent<Transform>();
             Engine.objects.Add(this);
         }
-
-        public GameObject gameObject => this;
 
         public T AddComponent<T>() where T : Component, new()
         {

@@ -209,7 +209,7 @@ public class GameTests
         Assert.True(Get<Animator>(Hero).GetBool("Olum"));
         Run("frames 30 W MouseX=1", "frames 240");
         Assert.Equal(Vector3.zero, Position("KarakterKontrolcusu"));
-        Assert.Equal(Vector3.zero, GameObject.Find("KarakterKontrolcusu").transform.TransformDirection(new Vector3(1, 0, 0)) - new Vector3(1, 0, 0));
+        Assert.Equal(new Vector3(1, 0, 0), GameObject.Find("KarakterKontrolcusu").transform.right);
         Assert.Equal(1, Engine.scene);
         Run("frames 60");
         Assert.Equal(3, Engine.scene);
