@@ -34,8 +34,9 @@ public static class Commands
                 Collider first = Find(words[1]).GetComponent<Collider>(), second = Find(words[2]).GetComponent<Collider>();
                 if (words[0] == "enter" && !(first.enabled && second.enabled))
                     return "no contact: a disabled collider touches nothing";
-                Engine.Send(first.gameObject, words[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit", second);
-                Engine.Send(second.gameObject, words[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit", first);
+                var message = words[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit";
+                Engine.Send(first.gameObject, message, second);
+                Engine.Send(second.gameObject, message, first);
                 return "";
             case "send":
                 return Engine.Send(Find(words[1]), words[2]) ? "" : "no script of " + words[1] + " has " + words[2];

@@ -97,7 +97,7 @@ namespace UnityEngine
                     behaviour.started = false;
                 copy.components.Add(component);
             }
-            foreach (var child in source.transform.children.ToArray())
+            foreach (var child in source.transform.children)
                 Clone(child.gameObject, copy.transform);
             return copy;
         }
@@ -432,12 +432,14 @@ namespace UnityEngine
                     else
                         Call(timer.owner, timer.name);
                 }
-            foreach (var o in objects.ToArray())
+            foreach (var o in objects)
                 foreach (var c in o.components)
                     c.Step();
             foreach (var d in destroys.FindAll(d => d.due <= Time.time))
+            {
+                destroys.Remove(d);
                 Remove(d.target);
-            destroys.RemoveAll(d => d.due <= Time.time);
+            }
             heldBefore = new HashSet<string>(held);
             if (next != null)
                 Load(next.Value);
@@ -464,7 +466,7 @@ namespace UnityEngine
         static List<MonoBehaviour> Scripts()
         {
             var scripts = new List<MonoBehaviour>();
-            foreach (var o in objects.ToArray())
+            foreach (var o in objects)
                 foreach (var c in o.components)
                     if (c is MonoBehaviour b)
                         scripts.Add(b);
