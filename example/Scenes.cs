@@ -61,6 +61,7 @@ public static class Scenes
         var hero = Make("Chr_FantasyHero_Preset_105", player.transform);
         hero.tag = "Player";
         var animator = hero.AddComponent<Animator>();
+        animator.stateTags["OyuncuHasar"] = "Hasar";
         hero.AddComponent<animasyonlar>();
         var health = hero.AddComponent<CanKontrolcuOyuncu>();
         health.can = 100;

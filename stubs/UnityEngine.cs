@@ -218,6 +218,8 @@ namespace UnityEngine
         public void CancelInvoke(string methodName) =>
             Engine.timers.RemoveAll(t => t.owner == this && t.name == methodName);
 
+        public bool IsInvoking(string methodName) => Engine.timers.Exists(t => t.owner == this && t.name == methodName);
+
         public void StartCoroutine(IEnumerator routine) => Engine.Resume(new Engine.Timer { owner = this, routine = routine });
     }
 
@@ -269,10 +271,10 @@ namespace UnityEngine
 
     public struct AnimatorStateInfo
     {
-        internal string state;
+        internal string state, tag;
         public float normalizedTime;
         public bool IsName(string name) => state == name;
-        public bool IsTag(string tag) => state == tag;
+        public bool IsTag(string tag) => this.tag == tag;
     }
 
     public class Animator : Behaviour
@@ -280,7 +282,10 @@ namespace UnityEngine
         readonly SortedDictionary<string, object> parameters = new SortedDictionary<string, object>();
         readonly SortedDictionary<int, float> layerWeights = new SortedDictionary<int, float>();
         AnimatorStateInfo current;
+        AnimatorStateInfo? played;
         public RuntimeAnimatorController runtimeAnimatorController;
+        /// <summary>The tag of each state that has one, as the controller asset sets it; others are tagged with their name.</summary>
+        public Dictionary<string, string> stateTags = new Dictionary<string, string>();
 
         public void SetBool(string name, bool value) => parameters[name] = value;
         public bool GetBool(string name) => parameters.TryGetValue(name, out var value) && value is true;
@@ -288,12 +293,17 @@ namespace UnityEngine
         public void SetTrigger(string name) => parameters[name] = "trigger";
         public void SetLayerWeight(int layerIndex, float weight) => layerWeights[layerIndex] = weight;
         public float GetLayerWeight(int layerIndex) => layerWeights.TryGetValue(layerIndex, out var weight) ? weight : 0;
-        public void Play(string stateName, int layer, float normalizedTime) =>
-            current = new AnimatorStateInfo { state = stateName, normalizedTime = normalizedTime };
+        /// <summary>As in Unity, the state changes at the animator's next update, after the scripts' Update.</summary>
+        public void Play(string stateName, int layer, float normalizedTime) => played = new AnimatorStateInfo
+        {
+            state = stateName, tag = stateTags.TryGetValue(stateName, out var tag) ? tag : stateName, normalizedTime = normalizedTime,
+        };
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => current;
 
         internal override void Step()
         {
+            current = played ?? current;
+            played = null;
             current.normalizedTime += Time.deltaTime;
             if (current.state != null && current.normalizedTime > 1)
                 current = new AnimatorStateInfo();
