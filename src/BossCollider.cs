@@ -18,8 +18,8 @@ public class BossCollider : MonoBehaviour
 
         if (other.gameObject.tag == "HandsDamage")
         {
-            // The damage value is set before the flag. HealthManagerBoss subtracts it on every
-            // frame while "Take Damage" is true, not once per hit.
+            // The damage value is set before the flag. HealthManagerBoss subtracts it each second
+            // while "Take Damage" is true, not once per hit.
             Boss.GetComponentInParent<HealthManagerBoss>().damage = 5;
             animator.SetBool("Take Damage", true);
         }

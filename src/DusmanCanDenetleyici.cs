@@ -35,8 +35,8 @@ public class DusmanCanDenetleyici : MonoBehaviour
         canbarı_kırmızı.transform.rotation = cam.transform.rotation;
         if (animator.GetBool("Hasar Al"))
         {
-            // Takes 15 damage each frame while the flag is set.
-            HasarAl(15);
+            // Takes 15 damage a second while the flag is set.
+            HasarAl(15 * Time.deltaTime);
         }
         if (can <= 0)
         {

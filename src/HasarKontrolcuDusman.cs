@@ -22,8 +22,9 @@ public class HasarKontrolcuDusman : MonoBehaviour
     {
         if (animator.GetBool("Hasar Al"))
             Hasar();
-
-        HasarCık();
+        // Not while hit: the animator still reports the clip that a new hit has just replaced.
+        else
+            HasarCık();
     }
 
     void Hasar()
@@ -32,7 +33,7 @@ public class HasarKontrolcuDusman : MonoBehaviour
         // hasar[0] is always the one used.
         if (Time.time - sonHasarSonu > 0.2f && HasarSayısı <= hasar.Count)
         {
-            CancelInvoke("HasarCık");
+            CancelInvoke("HasarBitir");
             // Restarting the clip at most every 0.2 s stops a held flag from freezing it on frame
             // zero.
             if (Time.time - sonHasarZaman >= 0.2f)
@@ -51,10 +52,10 @@ public class HasarKontrolcuDusman : MonoBehaviour
     void HasarCık()
     {
         // Past 90% of a clip tagged "Damage", HasarBitir is scheduled one second later to reset
-        // the sequence. This runs every frame, so several calls can be queued.
+        // the sequence, once: no other is queued while one is pending.
         if (animator.GetCurrentAnimatorStateInfo(0).normalizedTime > 0.9f)
         {
-            if (animator.GetCurrentAnimatorStateInfo(0).IsTag("Damage"))
+            if (animator.GetCurrentAnimatorStateInfo(0).IsTag("Damage") && !IsInvoking("HasarBitir"))
                 Invoke("HasarBitir", 1);
         }
     }

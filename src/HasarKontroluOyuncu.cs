@@ -31,16 +31,16 @@ public class HasarKontroluOyuncu : MonoBehaviour
             // same frame decides whether health is subtracted.
             animator.SetBool("Hasar Al", false);
         }
-            
-
-        HasardanCık();
+        // Not on a hit's frame: the animator still reports the clip that the hit has just replaced.
+        else
+            HasardanCık();
     }
 
     void Hasar()
     {
         if (Time.time - sonHasarSonu > 0.2f && HasarSayısı <= hasar.Count)
         {
-            CancelInvoke("HasardanCık");
+            CancelInvoke("HasarBitir");
             if (Time.time - sonHasarZamanı >= 0.2f)
             {
                 // The list must hold at least one entry, or this throws.
@@ -60,7 +60,7 @@ public class HasarKontroluOyuncu : MonoBehaviour
         if (animator.GetCurrentAnimatorStateInfo(0).normalizedTime > 0.9f)
         {
             // Checks for the "Hasar" tag here, while the enemy version checks for "Damage".
-            if (animator.GetCurrentAnimatorStateInfo(0).IsTag("Hasar"))
+            if (animator.GetCurrentAnimatorStateInfo(0).IsTag("Hasar") && !IsInvoking("HasarBitir"))
                 Invoke("HasarBitir", 1);
         }
     }

@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Boss health. Damage is applied every frame while the animator flag is set, so the total taken
-/// grows with frame rate and contact time.
+/// Boss health. Damage is a rate per second, applied while the animator flag is set, so the total
+/// taken grows with contact time.
 /// </summary>
 public class HealthManagerBoss : MonoBehaviour
 {
@@ -26,7 +26,7 @@ public class HealthManagerBoss : MonoBehaviour
     {
         if (animator.GetBool("Take Damage"))
         {
-            TakeDamage(damage);
+            TakeDamage(damage * Time.deltaTime);
         }
         // Death runs again on every frame once health is at or below zero. Each call only sets the
         // same state again.

@@ -88,10 +88,6 @@ public class KarakterHareketleri : MonoBehaviour
             {
                 Idle();
             }
-            // On the ground the speed is applied a second time, so ground speed is the square of
-            // hareketHızı. For example, a walk speed of 3 moves 9 units per second, while in the
-            // air the same input moves 3.
-            hareketYon *= hareketHızı;
 
         }
 

@@ -21,7 +21,9 @@ public class OyuncuAttack : MonoBehaviour
         {
             Saldýr();
         }
-        SaldýrýCýk();
+        // Not on a click's frame: the animator still reports the clip the click has just replaced.
+        else
+            SaldýrýCýk();
     }
 
     void Saldýr()
@@ -53,9 +55,9 @@ public class OyuncuAttack : MonoBehaviour
     {
         if (animator.GetCurrentAnimatorStateInfo(0).normalizedTime > 0.9)
         {
-            if (animator.GetCurrentAnimatorStateInfo(0).IsTag("Saldır"))
+            if (animator.GetCurrentAnimatorStateInfo(0).IsTag("Saldır") && !IsInvoking("KomboBitir"))
             {
-                // Schedules the combo reset 1 second after an attack clip passes 90%.
+                // Schedules the combo reset 1 second after an attack clip passes 90%, once.
                 Invoke("KomboBitir", 1);
             }
         }

@@ -61,10 +61,8 @@ public class animasyonlar : MonoBehaviour
         }
         if (!a && !d)
         {
-            // Snaps small values to zero so the blend tree rests exactly on idle. The range is
-            // lopsided: values from -0.5 up to 0.05 snap, so a slow leftward value near -0.4 stops
-            // at once.
-            if (hızx != 0 && hızx > -0.5f && hızx < .05f)
+            // Snaps small values to zero so the blend tree rests exactly on idle.
+            if (hızx != 0 && hızx > -.05f && hızx < .05f)
                 hızx = 0;
         }//x hızı 0'lamış olur
 
@@ -121,7 +119,7 @@ public class animasyonlar : MonoBehaviour
         {
             hızy -= Time.deltaTime * yavaslama;
         }
-        if (!s && !w && hızy != 0 && hızy > -0.5f && hızy < .05f)
+        if (!s && !w && hızy != 0 && hızy > -.05f && hızy < .05f)
             hızy = 0;
 
 

@@ -27,6 +27,9 @@ public class GameTests
             Assert.Equal("", Commands.Run(line));
     }
 
+    /// <summary>The contact of A and B ends, and after the frames given a new one lasts a frame.</summary>
+    static void HitAgain(string a, string b, int frames) => Run("exit " + a + " " + b, "frames " + frames, "enter " + a + " " + b, "frames 1");
+
     static T Get<T>(string name) where T : class => GameObject.Find(name).GetComponent<T>();
 
     static Vector3 Position(string name) => GameObject.Find(name).transform.position;
@@ -50,12 +53,12 @@ public class GameTests
     public void PlayerWalksRunsAndStandsStillWhileAttacking()
     {
         Run("frames 30 W");
-        Assert.Equal(2, Position("KarakterKontrolcusu").z, 2);
+        Assert.Equal(1, Position("KarakterKontrolcusu").z, 2);
         Assert.Equal(0, Position("KarakterKontrolcusu").y, 3);
         Run("frames 30 W LeftShift");
-        Assert.Equal(6.45, Position("KarakterKontrolcusu").z, 2);
+        Assert.Equal(2.48, Position("KarakterKontrolcusu").z, 2);
         Run("frames 30 W Mouse0");
-        Assert.Equal(6.45, Position("KarakterKontrolcusu").z, 2);
+        Assert.Equal(2.48, Position("KarakterKontrolcusu").z, 2);
     }
 
     [Fact]
@@ -73,7 +76,7 @@ public class GameTests
         Run("frames 27 MouseX=1", "frames 60 W");
         var position = Position("KarakterKontrolcusu");
         Assert.Equal(position.x, position.z, 3);
-        Assert.Equal(2.83, position.x, 2);
+        Assert.Equal(1.41, position.x, 2);
         Assert.Equal(CursorLockMode.Locked, Cursor.lockState);
     }
 
@@ -112,12 +115,16 @@ public class GameTests
         Assert.Equal("Kombo1", animator.runtimeAnimatorController.name);
         Run("frames 15", "frames 1 Mouse0", "frames 15", "frames 1 Mouse0", "frames 15", "frames 1 Mouse0");
         Assert.Equal("Kombo1", animator.runtimeAnimatorController.name);
-        // The clip ends after 1 s and the reset comes 1 s later; a click just after it is ignored.
+        // The reset comes once, 1 s after the clip passes 90%; a click just after it is ignored, one
+        // 0.55 s after it plays.
         Run("frames 125", "frames 1 Mouse0");
         Assert.False(animator.GetCurrentAnimatorStateInfo(0).IsName("Saldır"));
-        Run("frames 40", "frames 1 Mouse0");
+        Run("frames 21", "frames 1 Mouse0");
         Assert.Equal("Kombo1", animator.runtimeAnimatorController.name);
         Assert.True(animator.GetCurrentAnimatorStateInfo(0).IsName("Saldır"));
+        // A click past 90% of the clip carries the combo on, and so does one a second after it.
+        Run("frames 56", "frames 1 Mouse0", "frames 62", "frames 1 Mouse0");
+        Assert.Equal("Kombo3", animator.runtimeAnimatorController.name);
     }
 
     [Fact]
@@ -129,12 +136,18 @@ public class GameTests
         Run("send Enemy1Model Aktiflestir", "send " + Hero + " Aktiflestir", "enter Sword Enemy1", "frames 1");
         Assert.True(enemy.GetBool("Hasar Al"));
         Assert.Contains("sound hit", Engine.shown);
-        Assert.Equal(0.85, bar.fillAmount, 3);
         Assert.Equal("DusmanHasar", enemy.runtimeAnimatorController.name);
         Assert.True(enemy.GetCurrentAnimatorStateInfo(0).IsName("Damage"));
-        Run("frames 1");
-        Assert.Equal(0.7, bar.fillAmount, 3);
-        Run("frames 5", "exit Sword Enemy1", "frames 60");
+        // A hit past 90% of the reaction, the hit after it, and one 0.25 s after a reaction resets
+        // (once, a second after its clip passes 90%) all react.
+        HitAgain("Sword", "Enemy1", 56);
+        HitAgain("Sword", "Enemy1", 68);
+        Assert.True(enemy.GetCurrentAnimatorStateInfo(0).IsName("Damage"));
+        HitAgain("Sword", "Enemy1", 129);
+        Assert.True(enemy.GetCurrentAnimatorStateInfo(0).IsName("Damage"));
+        Run("frames 56");
+        Assert.Equal(0.85, bar.fillAmount, 3);
+        Run("frames 350", "exit Sword Enemy1", "frames 60");
         Assert.True(enemy.GetBool("Olum"));
         Assert.False(Get<DusmanKontrolcusu>("Enemy1").enabled);
         Assert.False(Get<CapsuleCollider>("Enemy1").enabled);
@@ -148,7 +161,7 @@ public class GameTests
     [Fact]
     public void HealingAboveTheMaximumRaisesIt()
     {
-        Run("send " + Hero + " Aktiflestir", "enter Sword Enemy1", "frames 8", "exit Sword Enemy1");
+        Run("send " + Hero + " Aktiflestir", "enter Sword Enemy1", "frames 410", "exit Sword Enemy1");
         Assert.Equal(115, Can);
         Assert.Equal(1, Get<Image>("PlayerBar").fillAmount);
         Run("send Enemy2Model Aktiflestir", "enter Enemy2Weapon " + Hero, "frames 1");
@@ -184,6 +197,11 @@ public class GameTests
         Assert.Equal(90, Can);
         Assert.Equal(0.9, Get<Image>("PlayerBar").fillAmount, 3);
         Assert.Equal("OyuncuHasar", Get<Animator>(Hero).runtimeAnimatorController.name);
+        Assert.True(Get<Animator>(Hero).GetCurrentAnimatorStateInfo(0).IsName("OyuncuHasar"));
+        HitAgain("Enemy1Weapon", Hero, 56);
+        HitAgain("Enemy1Weapon", Hero, 68);
+        Assert.True(Get<Animator>(Hero).GetCurrentAnimatorStateInfo(0).IsName("OyuncuHasar"));
+        HitAgain("Enemy1Weapon", Hero, 129);
         Assert.True(Get<Animator>(Hero).GetCurrentAnimatorStateInfo(0).IsName("OyuncuHasar"));
         Run("send Enemy1Model DevreDısıEt");
         Assert.False(weapon.enabled);
@@ -242,10 +260,10 @@ public class GameTests
         Run("send " + Hero + " Aktiflestir");
         foreach (var (part, health) in new[] { ("BossHands", 195), ("BossBody", 185), ("BossHead", 165) })
         {
-            Run("enter Sword " + part, "frames 1", "exit Sword " + part);
+            Run("enter Sword " + part, "frames 60", "exit Sword " + part);
             Assert.Equal(health / 200.0, bar.fillAmount, 3);
         }
-        Run("enter Sword BossHead", "frames 9");
+        Run("enter Sword BossHead", "frames 500");
         Assert.False(Get<BossController>("Boss").enabled);
         Assert.True(boss.GetBool("Death"));
         Assert.False(bar.enabled || Get<Image>("BossBarRed").enabled);
