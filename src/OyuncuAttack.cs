@@ -4,9 +4,9 @@ using UnityEngine;
 public class OyuncuAttack : MonoBehaviour
 {
     public List<OyuncuSaldırıSo> kombo;
-    float sonTýklamaZamaný;
+    float sonTıklamaZamanı;
     float sonKomboBitir;
-    int comboSayacý;
+    int comboSayacı;
     Animator animator;
     // Start is called before the first frame update
     void Start()
@@ -19,39 +19,39 @@ public class OyuncuAttack : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(0))
         {
-            Saldýr();
+            Saldır();
         }
         // Not on a click's frame: the animator still reports the clip the click has just replaced.
         else
-            SaldýrýCýk();
+            SaldırıCık();
     }
 
-    void Saldýr()
+    void Saldır()
     {
         // Clicks are ignored for 0.5 seconds after a combo ends.
-        if (Time.time - sonKomboBitir > 0.5f && comboSayacý <= kombo.Count)
+        if (Time.time - sonKomboBitir > 0.5f && comboSayacı <= kombo.Count)
         {
             // A click in time cancels the pending reset, so the combo carries on.
             CancelInvoke("KomboBitir");
 
             // Clicks closer than 0.2 seconds apart do not advance the combo.
-            if (Time.time - sonTýklamaZamaný >= 0.2f)
+            if (Time.time - sonTıklamaZamanı >= 0.2f)
             {
-                animator.runtimeAnimatorController = kombo[comboSayacý].animatorOv as RuntimeAnimatorController;
+                animator.runtimeAnimatorController = kombo[comboSayacı].animatorOv;
                 animator.Play("Saldır", 0, 0);
-                comboSayacý++;
+                comboSayacı++;
 
-                sonTýklamaZamaný = Time.time;
+                sonTıklamaZamanı = Time.time;
 
                 // Wraps after the last entry; with 3 entries the counter goes 1, 2, then 0.
-                if (comboSayacý + 1 > kombo.Count)
+                if (comboSayacı + 1 > kombo.Count)
                 {
-                    comboSayacý = 0;
+                    comboSayacı = 0;
                 }
             }
         }
     }
-    void SaldýrýCýk()
+    void SaldırıCık()
     {
         if (animator.GetCurrentAnimatorStateInfo(0).normalizedTime > 0.9)
         {
@@ -64,7 +64,7 @@ public class OyuncuAttack : MonoBehaviour
     }
     void KomboBitir()
     {
-        comboSayacý = 0;
+        comboSayacı = 0;
         sonKomboBitir = Time.time;
     }
 }
