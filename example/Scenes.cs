@@ -108,7 +108,7 @@ public static class Scenes
             var strike = Make(name, bossModel.transform, 0, 1, 38);
             strike.tag = tag;
             Box(strike, true, false);
-            strike.AddComponent<Dusmandan_Oyuncuya_Carpısma>().verilenHasar = 20;
+            strike.AddComponent<DusmandanOyuncuyaHasarVerici>().verilenHasar = 20;
         }
         var under = Box(Make("BossUnder", boss.transform, 0, 0, 40), true).gameObject.AddComponent<Boss_Under>();
         under.animator = bossAnimator;
@@ -122,7 +122,7 @@ public static class Scenes
         var arrowBody = arrow.AddComponent<Rigidbody>();
         arrow.AddComponent<OkuYoket>();
         Box(arrow, true);
-        arrow.AddComponent<Dusmandan_Oyuncuya_Carpısma>().verilenHasar = 5;
+        arrow.AddComponent<DusmandanOyuncuyaHasarVerici>().verilenHasar = 5;
         var trap = Make("ArrowTrap", null, 10, 1, 30).AddComponent<OKSpawnlayıcı>();
         trap.ok = arrowBody;
         trap.spawnPoint = Make("ArrowSpawn", trap.transform, 9, 1, 30).transform;
@@ -154,7 +154,7 @@ public static class Scenes
         };
         var weapon = Make(name + "Weapon", model.transform, x + 0.5f, 1, z + 0.5f);
         Box(weapon, true, false);
-        weapon.AddComponent<Dusmandan_Oyuncuya_Carpısma>().verilenHasar = 10;
+        weapon.AddComponent<DusmandanOyuncuyaHasarVerici>().verilenHasar = 10;
         model.AddComponent<DusmandanOyuncuyaCarpısma>().kılıcCarpısma = weapon;
     }
 

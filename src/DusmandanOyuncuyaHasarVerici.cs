@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Enemy weapon. It sets how much damage the player takes and starts the damage.
 /// </summary>
-public class Dusmandan_Oyuncuya_Carpısma : MonoBehaviour
+public class DusmandanOyuncuyaHasarVerici : MonoBehaviour
 {
     GameObject Oyuncu;
     Animator animator;

@@ -222,7 +222,7 @@ public class GameTests
     [Fact]
     public void DeathFreezesThePlayerAndOpensTheDeathMenu()
     {
-        Get<Dusmandan_Oyuncuya_Carpısma>("Enemy1Weapon").verilenHasar = 100;
+        Get<DusmandanOyuncuyaHasarVerici>("Enemy1Weapon").verilenHasar = 100;
         Run("send Enemy1Model Aktiflestir", "enter Enemy1Weapon " + Hero, "frames 1");
         Assert.True(Get<Animator>(Hero).GetBool("Olum"));
         Run("frames 30 W MouseX=1", "frames 240");
