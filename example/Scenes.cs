@@ -66,11 +66,11 @@ public static class Scenes
         var health = hero.AddComponent<CanKontrolcuOyuncu>();
         health.can = 100;
         health.canbarı = Make("PlayerBar").AddComponent<Image>();
-        hero.AddComponent<HasarKontroluOyuncu>().hasar = new List<HasaeOyuncuSo>
+        hero.AddComponent<HasarKontroluOyuncu>().hasar = new List<HasarOyuncuSo>
         {
-            new HasaeOyuncuSo { animatorOv = Override("OyuncuHasar"), damage = 10 },
+            new HasarOyuncuSo { animatorOv = Override("OyuncuHasar"), damage = 10 },
         };
-        var swordSwitch = hero.AddComponent<KılıcCarpısmaAktifvlestir>();
+        var swordSwitch = hero.AddComponent<KılıcCarpısmaAktiflestir>();
         hero.AddComponent<CapsuleCollider>();
         hero.AddComponent<AudioSource>();
         var sword = Make("Sword", hero.transform, 0.5f, 1, 0.5f);

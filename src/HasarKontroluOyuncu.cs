@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public class HasarKontroluOyuncu : MonoBehaviour
 {
-    public List<HasaeOyuncuSo> hasar;
+    public List<HasarOyuncuSo> hasar;
     float sonHasarZamanı;
     float sonHasarSonu;
     int HasarSayısı;

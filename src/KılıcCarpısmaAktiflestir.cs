@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Animation event targets that turn the player's sword hitbox on and off during swings.
 /// </summary>
-public class KılıcCarpısmaAktifvlestir : MonoBehaviour
+public class KılıcCarpısmaAktiflestir : MonoBehaviour
 {
     
    

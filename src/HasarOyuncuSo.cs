@@ -3,7 +3,7 @@ using UnityEngine;
 /// A player hit-reaction override together with its damage value.
 /// </summary>
 [CreateAssetMenu(menuName = "Damage/Player")]
-public class HasaeOyuncuSo : ScriptableObject
+public class HasarOyuncuSo : ScriptableObject
 {
     public AnimatorOverrideController animatorOv;
     public float damage;
